@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class DailyBonusPopup : BasePanel
+{
+	
+	// Use this for initialization
+	void Start ()
+	{
+	
+	
+	}
+	
+	/// <summary>
+	/// Only pops this popup off the navigation stack.
+	/// </summary>
+	public void OnCloseButtonClicked()
+	{
+		GameNavigationController.Instance.PopMenu ();
+	}
+	
+}
