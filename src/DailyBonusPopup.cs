@@ -6,7 +6,7 @@ public class DailyBonusPopup : BasePanel
 	// Use this for initialization
 	void Start ()
 	{
-	
+		Singleton<SoundManager>.Instance.PlayDailyBonusSound ();
 	
 	}
 	

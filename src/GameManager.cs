@@ -134,6 +134,7 @@ public class GameManager : Singleton<GameManager>
 
 	public void ShowMoreApps ()
 	{
+		ShowKidozAd ("PANEL");
 	}
 
 	public void ShowKidozAd (string type)

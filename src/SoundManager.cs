@@ -70,11 +70,11 @@ public class SoundManager : Singleton<SoundManager>
 	{
 		if (!isSound)
 		{
-			GetComponent<AudioSource> ().mute = false;
+			GetComponent<AudioSource> ().mute = true;
 		}
 		else
 		{
-			GetComponent<AudioSource> ().mute = true;
+			GetComponent<AudioSource> ().mute = false;
 		}
 		// These calls only assign the clip. The Play below starts it, so this must run first.
 		if(isMultipleSounds)

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Forceps. Held over a black tooth, it pulls it, flags its quadrant in GameManager and opens the
+/// teeth popup; TeethNew fills the quadrant and finishes the step after four teeth.
+/// </summary>
+public class BlackTeethRemover : MonoBehaviour
+{
+	public GameObject identication;
+	public GameObject leftDownBlackTeeth;
+	public GameObject rightDownBlackTeeth;
+	public GameObject leftUpBlackTeeth;
+	public GameObject rightUpBlackTeeth;
+	public TweenScale teethPopup;
+	public GameObject blacklayerBG;
+
+	public void OnClick ()
+	{
+		this.transform.parent.GetComponent<TweenScale> ().enabled = false;
+		this.transform.parent.transform.localScale = Vector3.one;
+		identication.SetActive (true);
+	}
+
+	public void OnRelease ()
+	{
+		this.transform.parent.GetComponent<TweenScale> ().enabled = true;
+		identication.SetActive (false);
+	}
+
+	void OnTriggerEnter (Collider other)
+	{
+		if (other.gameObject.tag == "blackTeeth") {
+			Singleton<SoundManager>.Instance.PlayToothExtractingSound ();
+			// Only the pulled tooth's quadrant stays flagged, so TeethNew fills that one.
+			Singleton<GameManager>.Instance.teethDownLeft = other.gameObject == leftDownBlackTeeth;
+			Singleton<GameManager>.Instance.teethDownRight = other.gameObject == rightDownBlackTeeth;
+			Singleton<GameManager>.Instance.teethUpLeft = other.gameObject == leftUpBlackTeeth;
+			Singleton<GameManager>.Instance.teethUpRight = other.gameObject == rightUpBlackTeeth;
+			// A pulled tooth can't be taken again.
+			other.gameObject.GetComponent<BoxCollider> ().enabled = false;
+			blacklayerBG.SetActive (true);
+			teethPopup.PlayForward ();
+		}
+	}
+}

@@ -1,0 +1,4 @@
+// Stand-in for NGUI's TweenPosition.
+public class TweenPosition : UITweener
+{
+}

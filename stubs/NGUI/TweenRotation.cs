@@ -1,0 +1,4 @@
+// Stand-in for NGUI's TweenRotation.
+public class TweenRotation : UITweener
+{
+}
