@@ -54,9 +54,9 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Runs the action and returns what it printed, a line repeated in a row said once with its count.
+	/// Runs the action and returns what it printed.
 	/// </summary>
-	static string Capture (Action action)
+	public static string Said (Action action)
 	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter ();
@@ -66,8 +66,17 @@ public static class Host
 		} finally {
 			Console.SetOut (console);
 		}
+		return output.ToString ();
+	}
+
+	/// <summary>
+	/// What the action printed, a line repeated in a row said once with its count, and the
+	/// navigation stack.
+	/// </summary>
+	static string Capture (Action action)
+	{
 		StringBuilder text = new StringBuilder ();
-		string[] lines = output.ToString ().Split (Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+		string[] lines = Said (action).Split (Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0, n; i < lines.Length; i += n) {
 			for (n = 1; i + n < lines.Length && lines [i + n] == lines [i]; n++) {
 			}

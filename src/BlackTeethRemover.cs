@@ -4,28 +4,14 @@ using UnityEngine;
 /// Forceps. Held over a black tooth, it pulls it, flags its quadrant in GameManager and opens the
 /// teeth popup; TeethNew fills the quadrant and finishes the step after four teeth.
 /// </summary>
-public class BlackTeethRemover : MonoBehaviour
+public class BlackTeethRemover : TreatmentTool
 {
-	public GameObject identication;
 	public GameObject leftDownBlackTeeth;
 	public GameObject rightDownBlackTeeth;
 	public GameObject leftUpBlackTeeth;
 	public GameObject rightUpBlackTeeth;
 	public TweenScale teethPopup;
 	public GameObject blacklayerBG;
-
-	public void OnClick ()
-	{
-		this.transform.parent.GetComponent<TweenScale> ().enabled = false;
-		this.transform.parent.transform.localScale = Vector3.one;
-		identication.SetActive (true);
-	}
-
-	public void OnRelease ()
-	{
-		this.transform.parent.GetComponent<TweenScale> ().enabled = true;
-		identication.SetActive (false);
-	}
 
 	void OnTriggerEnter (Collider other)
 	{

@@ -4,27 +4,9 @@ using UnityEngine;
 /// Cavity filler. Held over a cavity, it fills it; the third filled cavity finishes the step and
 /// hands over to the braces.
 /// </summary>
-public class CavityFiller : MonoBehaviour
+public class CavityFiller : TreatmentTool
 {
-	public GameObject identication;
-	public GameObject checkListPopup;
-	public GameObject checkListTick;
-	public GameObject nextButton;
-	public GameObject objToNotify;
 	int cavityCounter;
-
-	public void OnClick ()
-	{
-		this.transform.parent.GetComponent<TweenScale> ().enabled = false;
-		this.transform.parent.transform.localScale = Vector3.one;
-		identication.SetActive (true);
-	}
-
-	public void OnRelease ()
-	{
-		this.transform.parent.GetComponent<TweenScale> ().enabled = true;
-		identication.SetActive (false);
-	}
 
 	void OnTriggerEnter (Collider other)
 	{
@@ -49,19 +31,6 @@ public class CavityFiller : MonoBehaviour
 
 	void OnFinish ()
 	{
-		checkListPopup.GetComponent<TweenScale> ().PlayForward ();
-		checkListTick.GetComponent<TweenScale> ().PlayForward ();
-		Singleton<GameManager>.Instance.screenTwoCounter++;
-		print ("NextBtn2 counter: " + Singleton<GameManager>.Instance.screenTwoCounter);
-		if (Singleton<GameManager>.Instance.screenTwoCounter > 4) {
-			nextButton.SetActive (true);
-			Singleton<GameManager>.Instance.screenTwoCounter = 0;
-		}
-		Invoke ("OnCheckListFinish", 1.8f);
-	}
-
-	void OnCheckListFinish ()
-	{
-		checkListPopup.GetComponent<TweenScale> ().PlayReverse ();
+		TickStep (ref Singleton<GameManager>.Instance.screenTwoCounter);
 	}
 }

@@ -3,13 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Germ killer. Held over a germ, it kills it; when no germ is left the step finishes.
 /// </summary>
-public class Germs : MonoBehaviour
+public class Germs : TreatmentTool
 {
-	public GameObject identication;
-	public GameObject checkListPopup;
-	public GameObject checkListTick;
-	public GameObject nextButton;
-	public GameObject objToNotify;
 	public GameObject germs;
 	int germsCounter;
 
@@ -17,19 +12,6 @@ public class Germs : MonoBehaviour
 	{
 		// Lets the checklist tick and the counter step run once per scene start.
 		Singleton<GameManager>.Instance.isGermsChecked = true;
-	}
-
-	public void OnClick ()
-	{
-		this.transform.parent.GetComponent<TweenScale> ().enabled = false;
-		this.transform.parent.transform.localScale = Vector3.one;
-		identication.SetActive (true);
-	}
-
-	public void OnRelease ()
-	{
-		this.transform.parent.GetComponent<TweenScale> ().enabled = true;
-		identication.SetActive (false);
 	}
 
 	void OnTriggerEnter (Collider other)
@@ -73,18 +55,6 @@ public class Germs : MonoBehaviour
 
 	void OnFinish ()
 	{
-		checkListPopup.GetComponent<TweenScale> ().PlayForward ();
-		checkListTick.GetComponent<TweenScale> ().PlayForward ();
-		Singleton<GameManager>.Instance.screenOneCounter++;
-		if (Singleton<GameManager>.Instance.screenOneCounter > 4) {
-			nextButton.SetActive (true);
-			Singleton<GameManager>.Instance.screenOneCounter = 0;
-		}
-		Invoke ("OnCheckListFinish", 1.8f);
-	}
-
-	void OnCheckListFinish ()
-	{
-		checkListPopup.GetComponent<TweenScale> ().PlayReverse ();
+		TickStep (ref Singleton<GameManager>.Instance.screenOneCounter);
 	}
 }

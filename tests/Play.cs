@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -27,19 +25,6 @@ public static class Play
 	public static string Touch (string tool, int steps, params string[] targets)
 	{
 		return Do (targets.Select (t => "touch " + tool + " " + t + " " + steps).ToArray ());
-	}
-
-	public static string Said (Action action)
-	{
-		TextWriter console = Console.Out;
-		StringWriter said = new StringWriter ();
-		Console.SetOut (said);
-		try {
-			action ();
-		} finally {
-			Console.SetOut (console);
-		}
-		return said.ToString ();
 	}
 
 	public static void Shows (string name, params string[] parts)

@@ -87,7 +87,7 @@ public class RuleTests
 	{
 		Play.Fresh ();
 		GameManager game = Singleton<GameManager>.Instance;
-		string said = Play.Said (() => {
+		string said = Host.Said (() => {
 			foreach (string type in new[] { "BANNER", "PANEL", "INTERSTITIAL", "REWARDED" })
 				game.ShowKidozAd (type);
 			game.HideKidozAd ("BANNER");

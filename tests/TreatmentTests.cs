@@ -125,7 +125,8 @@ public class TreatmentTests
 		Assert.Contains ("Sound: dentistGrillSound", Play.Do ("touch CavityFiller Cavity30 1"));
 		Play.Shows ("Braces", "BoxCollider: enabled True", "TweenScale: enabled True");
 		Play.Shows ("handPointer", "handPointer: active");
-		Assert.Contains ("NextBtn2 counter: 1", Play.Do ("wait 0.5"));
+		Play.Do ("wait 0.5");
+		Assert.Equal (1, Singleton<GameManager>.Instance.screenTwoCounter);
 		Play.Shows ("checkListTick8", "direction forward");
 	}
 
