@@ -35,14 +35,16 @@ public static class Host
 	public static string Do (string line)
 	{
 		string[] word = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		int steps = 0;
+		float seconds = 0;
 		return Capture (() => {
 			string command = word.Length > 0 ? word [0] : "";
 			if (command == "send" && word.Length >= 3) {
 				Send (word [1], word [2], word.Length > 3 ? word [3] : null);
-			} else if (command == "touch" && word.Length == 4) {
-				Touch (word [1], word [2], int.Parse (word [3]));
-			} else if (command == "wait" && word.Length == 2) {
-				Engine.Run (float.Parse (word [1], CultureInfo.InvariantCulture));
+			} else if (command == "touch" && word.Length == 4 && int.TryParse (word [3], out steps)) {
+				Touch (word [1], word [2], steps);
+			} else if (command == "wait" && word.Length == 2 && float.TryParse (word [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+				Engine.Run (seconds);
 			} else if (command == "key" && word.Length == 2 && word [1] == "escape") {
 				Engine.Frame (null, KeyCode.Escape);
 			} else if (command == "show" && word.Length == 2) {
