@@ -59,7 +59,7 @@ public class TreatmentTests
 		Assert.True (Host.Find ("water1").GetComponent<UITexture> ().alpha < 0.01f);
 		Assert.Equal (0f, Host.Find ("water2").GetComponent<UITexture> ().alpha);
 		Play.Shows ("checkListTick1", "direction forward");
-		string output = Play.Touch ("Tissue", 120, "saliva0", "saliva1", "saliva2") + Play.Do ("wait 1", "send Brush ToolPressed")
+		Play.Touch ("Tissue", 120, "saliva0", "saliva1", "saliva2") + Play.Do ("wait 1", "send Brush ToolPressed")
 			+ Play.Touch ("Brush", 95, "yellowTeeth0", "yellowTeeth1", "yellowTeeth2", "yellowTeeth3", "yellowTeeth4", "yellowTeeth5",
 				"yellowTeeth6", "yellowTeeth7", "yellowTeeth8", "yellowTeeth9", "yellowTeeth10") + Play.Do ("wait 1");
 		Play.Shows ("saliva2", "saliva2: inactive");
@@ -93,7 +93,8 @@ public class TreatmentTests
 	public void ScreenTwoToolsRemovePlaqueTartarAndCavitiesThenBracesShowNext2 ()
 	{
 		Play.ScreenTwo ();
-		string plaque = Play.Do ("send PlaqueRemover OnClick") + Play.Touch ("PlaqueRemover", 1, "Cavity2", "Cavity14", "Cavity21");
+		Play.Do ("send PlaqueRemover OnClick");
+		Play.Touch ("PlaqueRemover", 1, "Cavity2", "Cavity14", "Cavity21");
 		Play.Shows ("Cavity14", "useGravity True");
 		Play.Shows ("PlaqueRemover", "color RGBA(0.5");
 		Play.Do ("touch TarterRemover Cavity8 1");
@@ -119,7 +120,8 @@ public class TreatmentTests
 	{
 		Play.ScreenTwo ();
 		Play.Panel ().ToolsApplyDone ("Tool7");
-		string output = Play.Do ("send CavityFiller OnClick") + Play.Touch ("CavityFiller", 1, "Cavity5", "Cavity17");
+		Play.Do ("send CavityFiller OnClick");
+		Play.Touch ("CavityFiller", 1, "Cavity5", "Cavity17");
 		Play.Shows ("Cavity17", "UITexture: enabled True", "BoxCollider: enabled False");
 		Play.Shows ("Braces", "BoxCollider: enabled False");
 		Assert.Contains ("Sound: dentistGrillSound", Play.Do ("touch CavityFiller Cavity30 1"));
