@@ -59,9 +59,11 @@ public class TreatmentTests
 		Assert.True (Host.Find ("water1").GetComponent<UITexture> ().alpha < 0.01f);
 		Assert.Equal (0f, Host.Find ("water2").GetComponent<UITexture> ().alpha);
 		Play.Shows ("checkListTick1", "direction forward");
-		Play.Touch ("Tissue", 120, "saliva0", "saliva1", "saliva2") + Play.Do ("wait 1", "send Brush ToolPressed")
-			+ Play.Touch ("Brush", 95, "yellowTeeth0", "yellowTeeth1", "yellowTeeth2", "yellowTeeth3", "yellowTeeth4", "yellowTeeth5",
-				"yellowTeeth6", "yellowTeeth7", "yellowTeeth8", "yellowTeeth9", "yellowTeeth10") + Play.Do ("wait 1");
+		Play.Touch ("Tissue", 120, "saliva0", "saliva1", "saliva2");
+		Play.Do ("wait 1", "send Brush ToolPressed");
+		Play.Touch ("Brush", 95, "yellowTeeth0", "yellowTeeth1", "yellowTeeth2", "yellowTeeth3", "yellowTeeth4", "yellowTeeth5",
+				"yellowTeeth6", "yellowTeeth7", "yellowTeeth8", "yellowTeeth9", "yellowTeeth10");
+		Play.Do ("wait 1");
 		Play.Shows ("saliva2", "saliva2: inactive");
 		Play.Shows ("yellowTeeth10", "yellowTeeth10: inactive");
 		Play.Shows ("checkListTick3", "direction none");
