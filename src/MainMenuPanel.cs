@@ -10,8 +10,7 @@ public class MainMenuPanel : BasePanel
 		public GameObject soundOn;
 		public GameObject soundOff;
 		/// <summary>
-		/// Sound-button toggle state. It starts true on every load, separate from the
-		/// AudioListener.volume check in Start.
+		/// Sound-button toggle state. Start sets it false when AudioListener.volume is already 0.
 		/// </summary>
 		bool isPressed = true;
 		// Use this for initialization
@@ -33,6 +32,7 @@ public class MainMenuPanel : BasePanel
 
 						soundOff.SetActive (true);
 						soundOn.SetActive (false);
+						isPressed = false;
 
 				} else {
 

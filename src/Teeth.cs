@@ -28,7 +28,7 @@ public class Teeth : MonoBehaviour  {
 		// OnFinish again.
 		if (Singleton<GameManager>.Instance.teethCounter > 3) {
 			forecepsLeft.GetComponent<UITexture>().color=Color.grey;
-			forecepsLeft.GetComponent<UITexture>().color=Color.grey;
+			forecepsRight.GetComponent<UITexture>().color=Color.grey;
 			foreceps.GetComponent<UIDragObject>().enabled=false;
 			foreceps.GetComponent<UIDragObject>().mPressed=false;
 			foreceps.GetComponent<BoxCollider>().enabled=false;

@@ -49,7 +49,7 @@ public class TeethNew : MonoBehaviour
 
 			
 			forecepsLeft.GetComponent<UITexture> ().color = Color.grey;
-			forecepsLeft.GetComponent<UITexture> ().color = Color.grey;
+			forecepsRight.GetComponent<UITexture> ().color = Color.grey;
 			foreceps.GetComponent<UIDragObject> ().enabled = false;
 			foreceps.GetComponent<UIDragObject> ().mPressed = false;
 			foreceps.GetComponent<BoxCollider> ().enabled = false;

@@ -68,8 +68,8 @@ public class WaterSquiter : MonoBehaviour
 				water2.alpha += 0.02f;
 
 				// The threshold sits just under 1, so the float sum of 0.01 steps still counts as
-				// full.
-				if (progressBarFiller.GetComponent<UITexture> ().fillAmount > 0.9999f) {
+				// full. The flag set in Start lets the tool finish once, however long it stays.
+				if (progressBarFiller.GetComponent<UITexture> ().fillAmount > 0.9999f && Singleton<GameManager>.Instance.isWaterSquiterChecked) {
 
 					Singleton<GameManager>.Instance.waterInMouth = true;
 					Singleton<SoundManager>.Instance.PlaySparkleSound ();

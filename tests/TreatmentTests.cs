@@ -55,6 +55,9 @@ public class TreatmentTests
 		Assert.True (Singleton<GameManager>.Instance.waterInMouth);
 		Assert.True (Host.Find ("water1").GetComponent<UITexture> ().alpha > 0.99f);
 		Assert.True (Host.Find ("water2").GetComponent<UITexture> ().alpha > 0.6f);
+		// The squirter's own collider may stay over the water after its bar is full.
+		WaterSquiter squirter = Host.Find ("WaterSquiterTool").GetComponent<WaterSquiter> ();
+		Assert.DoesNotContain ("Sound: sparklesSounds", Host.Said (() => Engine.Frame (() => Engine.Call (squirter, "OnTriggerStay", Host.Find ("water1").GetComponent<Collider> ()))));
 		Play.Do ("wait 1", "touch WaterSuction water2 101", "wait 1");
 		Assert.True (Host.Find ("water1").GetComponent<UITexture> ().alpha < 0.01f);
 		Assert.Equal (0f, Host.Find ("water2").GetComponent<UITexture> ().alpha);
