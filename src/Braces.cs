@@ -26,8 +26,8 @@ public class Braces : MonoBehaviour {
 
 	public void OnClick()
 	{
-		((Component )transform).GetComponent<TweenScale>().enabled=false;
-		((Component )transform.parent).transform.localScale=Vector3.one;
+		transform.GetComponent<TweenScale>().enabled=false;
+		transform.parent.transform.localScale=Vector3.one;
 		identication.SetActive(true);
 		handPointer.GetComponent<TweenAlpha>().PlayReverse();
 	}
@@ -35,14 +35,14 @@ public class Braces : MonoBehaviour {
 	public void OnRelease()
 	{
 		handPointer.GetComponent<TweenAlpha>().PlayForward();
-		((Component )transform).GetComponent<TweenScale>().enabled=true;
+		transform.GetComponent<TweenScale>().enabled=true;
 		identication.SetActive(false);
 	}
 	/// <summary>
 	/// Runs every physics step while overlapping; disabling this collider below ends further calls.
 	/// </summary>
 	void OnTriggerStay(Collider other) {
-		if(((Component)other).gameObject.tag=="braces")
+		if(other.gameObject.tag=="braces")
 		{
 			// Drops any pending Invoke on this component before OnbracesStart is scheduled.
 			CancelInvoke();
@@ -50,15 +50,15 @@ public class Braces : MonoBehaviour {
 			Singleton<SoundManager>.Instance.StopInGameLoop();
 			GetComponent<UIDragObject>().enabled=false;
 			GetComponent<UIButton> ().isEnabled = false;
-			((Component)other).gameObject.GetComponent<UITexture>().enabled=true;
+			other.gameObject.GetComponent<UITexture>().enabled=true;
 			// Kept so that OnCheckListFinish hides the braces that were actually hit.
-			onScrenBraces=((Component)((Component)other).transform).gameObject;
-			((Component)transform).GetComponent<UIDragObject>().enabled=false;
-			((Component)transform).GetComponent<UIDragObject>().mPressed=false;
-			((Component)transform).GetComponent<BoxCollider>().enabled=false;
-			((Component)transform).GetComponent<UITexture>().color=Color.grey;
-			((Component)transform).GetComponent<TweenScale>().enabled=false;
-			((Component)transform).transform.localScale=Vector3.one;
+			onScrenBraces=other.gameObject;
+			transform.GetComponent<UIDragObject>().enabled=false;
+			transform.GetComponent<UIDragObject>().mPressed=false;
+			transform.GetComponent<BoxCollider>().enabled=false;
+			transform.GetComponent<UITexture>().color=Color.grey;
+			transform.GetComponent<TweenScale>().enabled=false;
+			transform.localScale=Vector3.one;
 			// A zero delay still moves the call out of the physics callback.
 			Invoke("OnbracesStart",0f);
 		}

@@ -1,4 +1,3 @@
-#pragma warning disable 0067, 0169, 0219
 using UnityEngine;
 
 public class Brush : MonoBehaviour {
@@ -27,8 +26,8 @@ public class Brush : MonoBehaviour {
     {
          handPointer.GetComponent<TweenAlpha>().PlayReverse();
         progressBar.SetActive(true);
-        ((Component)transform.parent).GetComponent<TweenScale>().enabled = false;
-        ((Component)transform.parent).transform.localScale = Vector3.one;
+        transform.parent.GetComponent<TweenScale>().enabled = false;
+        transform.parent.transform.localScale = Vector3.one;
         gameObject.SetActive(true);
         brushOnTray.gameObject.SetActive(false);
         identication.SetActive(true);
@@ -37,7 +36,7 @@ public class Brush : MonoBehaviour {
     {
 		Singleton<SoundManager>.Instance.StopInGameLoop ();
          handPointer.GetComponent<TweenAlpha>().PlayForward();
-        ((Component)transform.parent).GetComponent<TweenScale>().enabled = true;
+        transform.parent.GetComponent<TweenScale>().enabled = true;
         brushOnTray.gameObject.SetActive(true);
         gameObject.SetActive(false);
         identication.SetActive(false);
@@ -45,16 +44,16 @@ public class Brush : MonoBehaviour {
     }
     void OnTriggerStay(Collider other)
     {
-        if (((Component)other).gameObject.tag == "yellowTeeth")
+        if (other.gameObject.tag == "yellowTeeth")
         {
             Singleton<SoundManager>.Instance .PlayTeethBrushSound ();
-            ((Component)other).gameObject.GetComponent<UITexture>().alpha -= 0.01f;
+            other.gameObject.GetComponent<UITexture>().alpha -= 0.01f;
 			// Sized to fill the bar over all stains: 12 stains x 92 steps x 0.00091 is about 1.0.
 			progressBarFiller.GetComponent<UITexture>().fillAmount+=0.00091f;
-            if (((Component)other).gameObject.GetComponent<UITexture>().alpha < 0.09f)
+            if (other.gameObject.GetComponent<UITexture>().alpha < 0.09f)
             {
                 paste.value -= 0.009f;
-                 ((Component)other).gameObject.SetActive(false);
+                 other.gameObject.SetActive(false);
                 yellowTeethCounter++;
             }
             // Finishes on the twelfth cleared stain. The counter resets so this block does not
@@ -64,12 +63,12 @@ public class Brush : MonoBehaviour {
                 yellowTeethCounter = 0;
                 brushOnTray.SetActive(true);
                 gameObject.SetActive(false);
-                ((Component)transform.parent).GetComponent<UIDragObject>().enabled = false;
-                ((Component)transform.parent).GetComponent<UIDragObject>().mPressed = false;
-                ((Component)transform.parent).GetComponent<BoxCollider>().enabled = false;
+                transform.parent.GetComponent<UIDragObject>().enabled = false;
+                transform.parent.GetComponent<UIDragObject>().mPressed = false;
+                transform.parent.GetComponent<BoxCollider>().enabled = false;
                 brushOnTray.GetComponent<UITexture>().color = Color.grey;
-                ((Component)transform.parent).GetComponent<TweenScale>().enabled = false;
-                ((Component)transform.parent).transform.localScale = Vector3.one;
+                transform.parent.GetComponent<TweenScale>().enabled = false;
+                transform.parent.transform.localScale = Vector3.one;
                 identication.SetActive(false);
                 objToNotify.SendMessage("ToolsApplyDone", "Tool4", SendMessageOptions.DontRequireReceiver);
                 Singleton<SoundManager>.Instance.PlaySparkleSound();
@@ -85,7 +84,7 @@ public class Brush : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
-        if (((Component)other).gameObject.tag == "yellowTeeth")
+        if (other.gameObject.tag == "yellowTeeth")
         {
             Singleton<SoundManager>.Instance .StopInGameLoop ();
             
