@@ -104,19 +104,15 @@ public class GameManager : Singleton<GameManager>
 
 	public void LockGridItems(){
 
-		int i = 0;
 		foreach (string t in Singleton<GameManager>.Instance.teethList.Keys) {
 			
 			// The unlock key is id + "_" + itemName, e.g. id 3 and name "Gold" give "3_Gold".
 			PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.teethList [t].id + "_" + Singleton<GameManager>.Instance.teethList [t].itemName);
-			i++;
 		}
 		
-		i = 0;
 		foreach (string t in Singleton<GameManager>.Instance.characterList.Keys) {
 			
 			PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.characterList [t].id + "_" + Singleton<GameManager>.Instance.characterList [t].itemName);
-			i++;
 		}
 	}
 

@@ -38,7 +38,7 @@ public class PlayTreatmentPanel : BasePanel
 				// 2. Setting the background
 				background [Singleton<GameManager>.Instance.characterSelectionIndex].SetActive (true);
 				// 3. Setting Eye Movements
-				InvokeRepeating ("OnEyeClose", 1.5f, (float)Random.Range (3, 6));
+				InvokeRepeating ("OnEyeClose", 1.5f, Random.Range (3, 6));
 
 				germs.SetActive (true);
 
